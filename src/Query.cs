@@ -5,13 +5,11 @@ using System.Net.Sockets;
 namespace Query
 {
     /// <summary>
+    /// Server query.
     /// Binary serialization writes the private fields, so renaming or retyping any field changes
     /// the shape that client and server must agree on.
     /// </summary>
     [System.Serializable]
-    /// <summary>
-    /// Server query
-    /// </summary>
     public class Query
     {
 
